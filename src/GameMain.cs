@@ -157,6 +157,7 @@ public class GameMain : MonoBehaviour
 	}
 
 	public static GameMain Instance {get{return o;}}
+	public static GameMain O {get{return o;}}
 	public GameObject ContainerDice {get{return containerDice;}}
 	public GUIText TxtActivePlayer {get{return txtActivePlayer;} set{txtActivePlayer = value;}}
 	public CameraMove CameraMove {get{return cameraMove;} set{cameraMove = value;}}

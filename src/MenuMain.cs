@@ -45,6 +45,7 @@ public class MenuMain : MonoBehaviour {
 			Destroy(GameMain.O.gameObject);
 			Destroy(GameUI.O.gameObject);
 			Destroy(Main.O.MiniGameActive);
+			Main.O.PlayerTurn = 0;
 			Main.O.IsRestart = false;
 		}
 		

@@ -154,6 +154,10 @@ public class MiniGame2 : MonoBehaviour {
 	{
 		get { return o; }
 	}
+	public static MiniGame2 O
+	{
+		get { return o; }
+	}
 	public GameObject WindowIntro
 	{
 		get { return windowIntro; }

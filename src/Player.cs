@@ -205,39 +205,31 @@ public class Player : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each pair is compared once. The one further along moves its rank toward 1 and the other
-	/// away, clamped to 1..PlayerMax, and ties change nothing. For example, curr 10 and 5 with
-	/// ranks 2 and 1 become ranks 1 and 2.
+	/// Each pair is compared once. The one further along, or on one square the one ranked higher
+	/// before, is ahead of the other; a rank is 1 plus the players ahead. For example, curr 11, 31
+	/// and 21 with ranks 1, 2 and 3 become ranks 3, 1 and 2.
 	/// </summary>
 	void CheckRank()
 	{
+		int[] ahead = new int[Main.O.PlayerMax];
 		for(int i=0;i<Main.O.PlayerMax-1;i++)
 		{
 			for(int j=(i+1);j<Main.O.PlayerMax;j++)
 			{
-				if(GameMain.Instance.Players[i].Curr > GameMain.Instance.Players[j].Curr)
+				Player a = GameMain.Instance.Players[i], b = GameMain.Instance.Players[j];
+				if(a.Curr > b.Curr || (a.Curr == b.Curr && a.Rank < b.Rank))
 				{
-					if(GameMain.Instance.Players[i].Rank > 1)
-					{
-						GameMain.Instance.Players[i].Rank--;
-					}
-					if(GameMain.Instance.Players[j].Rank < Main.O.PlayerMax)
-					{
-						GameMain.Instance.Players[j].Rank++;
-					}
+					ahead[j]++;
 				}
-				else if(GameMain.Instance.Players[i].Curr < GameMain.Instance.Players[j].Curr)
+				else
 				{
-					if(GameMain.Instance.Players[j].Rank > 1)
-					{
-						GameMain.Instance.Players[j].Rank--;
-					}
-					if(GameMain.Instance.Players[i].Rank < Main.O.PlayerMax)
-					{
-						GameMain.Instance.Players[i].Rank++;
-					}
+					ahead[i]++;
 				}
 			}
+		}
+		for(int i=0;i<Main.O.PlayerMax;i++)
+		{
+			GameMain.Instance.Players[i].Rank = ahead[i] + 1;
 		}
 	}
 

@@ -31,25 +31,27 @@ public class WindowAspectRatio : MonoBehaviour {
         // if scaled height is less than current height, add letterbox
         if (scaleheight < 1.0f)
         {  
-            // A 4:3 window gives scaleheight 0.75, so the viewport height is cut to 75%.
+            // A 4:3 window gives scaleheight 0.75, so the viewport height is cut to 75% and centred
+            // at y 0.125.
             Rect rect = camera.rect;
  
             rect.width *= 1.0f;
             rect.height *= scaleheight;
-            rect.y *= (1.0f - scaleheight) / 2.0f;
+            rect.y = (1.0f - scaleheight) / 2.0f;
             
             camera.rect = rect;
         }
         else // add pillarbox
         {
-            // A 21:9 window gives scaleheight 1.3125, so scalewidth is about 0.762.
+            // A 21:9 window gives scaleheight 1.3125, so scalewidth is about 0.762, centred at x
+            // about 0.119.
             float scalewidth = 1.0f / scaleheight;
  
             Rect rect = camera.rect;
  
             rect.width *= scalewidth;
             rect.height *= 1.0f;
-            rect.x *= (1.0f - scalewidth) / 2.0f;
+            rect.x = (1.0f - scalewidth) / 2.0f;
  
             camera.rect = rect;
         }
