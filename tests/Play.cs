@@ -72,6 +72,7 @@ public class Play
 	public static Play MiniGame (int seed, int players = 2)
 	{
 		Play play = Match (players);
+		play.Do ("seed 1");
 		play.Roll (3, 4);
 		play.Do ("seed " + seed, "wait 3");
 		return play;

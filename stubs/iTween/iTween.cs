@@ -92,7 +92,7 @@ public class iTween : MonoBehaviour
 		elapsed += Time.deltaTime;
 		float time = Number ("time", 1);
 		bool done = elapsed >= time - 1e-4f;
-		Apply (At (done ? 1 : elapsed / time));
+		Apply (done ? points [points.Length - 1] : At (elapsed / time));
 		if (done) {
 			kind = null;
 			Destroy (this);
