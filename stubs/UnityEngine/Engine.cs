@@ -42,6 +42,7 @@ namespace UnityEngine
 		internal static List<GameObject> scene = new List<GameObject> ();
 		internal static List<string> levels = new List<string> ();
 		internal static bool loading;
+		private static (GameObject target, string message) mouse;
 		private static List<Object> doomed = new List<Object> ();
 		private static List<(MonoBehaviour target, string method, float due)> invokes = new List<(MonoBehaviour, string, float)> ();
 		private static Dictionary<(System.Type, string), MethodInfo> methods = new Dictionary<(System.Type, string), MethodInfo> ();
@@ -67,7 +68,7 @@ namespace UnityEngine
 			EndOfFrame ();
 		}
 
-		// One frame: Start for new scripts, physics, Update, due invokes, then destroys and level loads.
+		// One frame: Start for new scripts, the mouse, physics, Update, due invokes, then destroys and level loads.
 		public static void Frame ()
 		{
 			Time.deltaTime = FrameTime * Time.timeScale;
@@ -79,6 +80,10 @@ namespace UnityEngine
 					Send (m, "Start");
 				}
 			}
+			if (mouse.target && mouse.target.activeInHierarchy) {
+				SendMessage (mouse.target, mouse.message);
+			}
+			mouse = (null, null);
 			Rigidbody2D.Step (Time.deltaTime);
 			foreach (MonoBehaviour m in Scripts ()) {
 				if (m.started && m.gameObject.activeInHierarchy) {
@@ -108,12 +113,10 @@ namespace UnityEngine
 			Frame ();
 		}
 
-		// A mouse press or release goes to the object only while it is active, then a frame runs.
+		// A frame in which a mouse press or release goes to the object, if it is active.
 		public static void Mouse (GameObject target, string message)
 		{
-			if (target && target.activeInHierarchy) {
-				SendMessage (target, message);
-			}
+			mouse = (target, message);
 			Frame ();
 		}
 
