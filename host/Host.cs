@@ -24,9 +24,6 @@ public class Host
 		GameObject target = Engine.Any (argument);
 		bool known = target && target.activeInHierarchy;
 		switch (words [0]) {
-		case "":
-		case "#":
-			break;
 		case "click":
 		case "press":
 		case "release":
@@ -69,7 +66,7 @@ public class Host
 		case "quit":
 			return false;
 		default:
-			if (!line.TrimStart ().StartsWith ("#")) {
+			if (words [0] != "" && !words [0].StartsWith ("#")) {
 				output.WriteLine ("unknown command: " + line);
 			}
 			break;

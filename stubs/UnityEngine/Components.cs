@@ -91,7 +91,7 @@ namespace UnityEngine
 				body.velocity.y -= 9.81f * body.gravityScale * deltaTime;
 				body.transform.position += (Vector3)body.velocity * deltaTime;
 				BoxCollider2D box = body.GetComponent<BoxCollider2D> ();
-				foreach (BoxCollider2D other in boxes.Where (b => box != null && b.gameObject != body.gameObject)) {
+				foreach (BoxCollider2D other in boxes.Where (b => b.gameObject != box.gameObject)) {
 					if (!box.Overlaps (other)) {
 						touching.Remove ((box, other));
 						touching.Remove ((other, box));
