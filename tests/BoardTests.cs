@@ -43,8 +43,8 @@ public class BoardTests
 		play.Do ("click btn_tutorial_finish", "wait 1");
 		Assert.Equal (1.5f, Play.At ("window_tutorial_game").y, 3);
 		Assert.False (GameMain.O.IsTutorial);
-		play.Do ("click dice_sphere", "wait 8");
-		Assert.NotEqual (0, Play.Piece (0).Curr);
+		play.Do ("seed 6", "click dice_sphere", "wait 8");
+		Assert.Equal (6, Play.Piece (0).Curr);
 	}
 
 	[Fact]
@@ -116,7 +116,7 @@ public class BoardTests
 		Assert.Equal (board, Play.At ("camera_game_main"));
 		Assert.Equal ("buttonShow", Play.Texture ("btn_map"));
 		Assert.Equal (1.5f, Play.At ("bg_curtain").y, 3);
-		play.Do ("click dice_sphere", "wait 3.5", "click btn_map", "wait 1.5");
+		play.Do ("seed 6", "click dice_sphere", "wait 3.5", "click btn_map", "wait 1.5");
 		Assert.False (GameMain.O.IsMap);
 	}
 

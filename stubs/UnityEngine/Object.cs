@@ -119,7 +119,7 @@ namespace UnityEngine
 			T c = new T ();
 			c.owner = this;
 			components.Add (c);
-			if (c is MonoBehaviour && !Engine.loading && Engine.scene.Contains (this)) {
+			if (c is MonoBehaviour && !Engine.loading && activeInHierarchy && Engine.scene.Contains (this)) {
 				Engine.Wake ((MonoBehaviour)(Component)c);
 			}
 			return c;
