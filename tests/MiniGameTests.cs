@@ -89,6 +89,7 @@ public class MiniGameTests
 		Transform basket = Play.Find ("basket").transform;
 		play.Do ("click btn_start_mini2", "wait 0.6", "keydown D", "wait 1", "keyup D");
 		Assert.InRange (basket.position.x, 4.5f, 4.8f);
+		Assert.Equal ("Time : 29", Play.Text ("txt_time_limit"));
 		play.Do ("press btn_move_left", "wait 2", "release btn_move_left");
 		Assert.InRange (basket.position.x, -4.8f, -4.5f);
 		float left = basket.position.x;
@@ -115,6 +116,8 @@ public class MiniGameTests
 			held = want == held || held == null ? want : null;
 		}
 		Assert.Equal (caught, MiniGame2.O.Score);
+		Assert.Equal ("Score : " + caught + "/1250", Play.Text ("txt_score"));
+		Assert.DoesNotContain (Object.FindObjectsOfType<Fruit> (), f => f.transform.position.y < -5.5f);
 		Assert.True (caught >= 1250);
 		Assert.Equal ("Times Up!\nCongratulation, you success!", Play.Text ("txt_title2"));
 		Assert.True (Main.O.IsMiniGameWin);
