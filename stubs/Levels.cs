@@ -146,11 +146,7 @@ public static class Levels
 		MiniGame1 game = Add<MiniGame1> (root);
 		game.frontCard = Blanks<Texture> (Enumerable.Range (1, 9).Select (i => "card_face_" + i).ToArray ());
 		Button<ButtonStartMini1> ("btn_start_mini1", Make ("window_intro_mini1", root, 0, 1.5f));
-		GameObject timeUp = Make ("window_finish_timeup_mini1", root, 0, 1.5f);
-		Text ("txt_title2", timeUp, "");
-		Text ("txt_score", timeUp, "");
-		Button<ButtonEndMini1> ("btn_end_mini1", timeUp);
-		Make ("window_finish_win_mini1", root, 0, 1.5f);
+		EndWindows<ButtonEndMini1> (root, 1, "txt_score");
 		GameObject hud = Make ("minigame1HUD", root);
 		Text ("txt_time", hud, "Time : 30.0");
 		Text ("txt_score2", hud, "Paired : 0/5");
@@ -170,11 +166,7 @@ public static class Levels
 		GameObject intro = Make ("window_intro_mini2", root, 0, 1.5f);
 		Text ("txt_message2", intro, "");
 		Button<ButtonStartMini2> ("btn_start_mini2", intro);
-		GameObject timeUp = Make ("window_finish_timeup_mini2", root, 0, 1.5f);
-		Text ("txt_title2", timeUp, "");
-		Text ("txt_score2", timeUp, "");
-		Button<ButtonEndMini2> ("btn_end_mini2", timeUp);
-		Make ("window_finish_win_mini2", root, 0, 1.5f);
+		EndWindows<ButtonEndMini2> (root, 2, "txt_score2");
 		GameObject hud = Make ("minigame2HUD", root);
 		Text ("txt_score", hud, "Score : 0/1250");
 		Text ("txt_time_limit", hud, "Time : 30");
@@ -188,6 +180,16 @@ public static class Levels
 		Add<BasketCollider> (basketBottom);
 		Make ("bottom", root, 0, -5).AddComponent<BoxCollider2D> ().size = new Vector2 (20, 1);
 		Add<FruitSpawner> (Make ("fruit_spawner", root, 0.1f, 7)).fruits = new[] { "apple", "banana", "grape", "mango", "orange", "watermelon" }.Select (Fruit).ToArray ();
+	}
+
+	// A mini-game's time-up window (title, score and end button) and win window, waiting above.
+	static void EndWindows<T> (GameObject root, int game, string score) where T : Component, new()
+	{
+		GameObject timeUp = Make ("window_finish_timeup_mini" + game, root, 0, 1.5f);
+		Text ("txt_title2", timeUp, "");
+		Text (score, timeUp, "");
+		Button<T> ("btn_end_mini" + game, timeUp);
+		Make ("window_finish_win_mini" + game, root, 0, 1.5f);
 	}
 
 	// A prefab: an asset outside the scene, copied by Instantiate.
