@@ -16,15 +16,23 @@ public class ButtonNameBack : MonoBehaviour {
 	}
 	
 	void OnMouseUp () {
-		guiTexture.texture = menuMain.buttonBackUp;
-		iTween.MoveTo(menuMain.ContainerWindow.gameObject, iTween.Hash(
-			"x", menuMain.ContainerWindow.position.x + 2.0f,
-			"time", 1.0f, "easetype", iTween.EaseType.easeInOutQuad));
-		
-		iTween.RotateTo(menuMain.EnvMenu.gameObject, iTween.Hash(
-			"y", 180, "time", 1.0f, "easetype", iTween.EaseType.easeInOutSine));
+		if(!Main.O.IsGUIAnimate) {
+			guiTexture.texture = menuMain.buttonBackUp;
+			Main.O.IsGUIAnimate = true;
+			iTween.MoveTo(menuMain.ContainerWindow.gameObject, iTween.Hash(
+				"x", menuMain.ContainerWindow.position.x + 2.0f,
+				"time", 1.0f, "easetype", iTween.EaseType.easeInOutQuad,
+				"oncomplete", "AnimateComplete", "oncompletetarget", this.gameObject));
 			
-		// Proceeding is allowed again only if characters were already set.
-		menuMain.IsProceed = menuMain.IsCharSet ? true : false;
+			iTween.RotateTo(menuMain.EnvMenu.gameObject, iTween.Hash(
+				"y", 180, "time", 1.0f, "easetype", iTween.EaseType.easeInOutSine));
+				
+			// Proceeding is allowed again only if characters were already set.
+			menuMain.IsProceed = menuMain.IsCharSet ? true : false;
+		}
+	}
+	
+	void AnimateComplete () {
+		Main.O.IsGUIAnimate = false;
 	}
 }

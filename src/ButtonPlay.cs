@@ -22,7 +22,7 @@ public class ButtonPlay : MonoBehaviour
 	{
 		if (MenuMain.O.IsProceed) {
 			guiTexture.texture = MenuMain.O.buttonNextUp;
-			if (!Main.O.IsGUIAnimate) {
+			if (!Main.O.IsGUIAnimate && !Main.O.IsLoading) {
 				Main.O.IsLoading = true;
 				// Negating the position brings the fade and loading images into view. This is
 				// never reversed here, because the game scene loads afterwards.

@@ -13,9 +13,12 @@ public class ButtonYes : MonoBehaviour
 	void OnMouseUp ()
 	{
 		guiTexture.texture = buttonUp;
-		// Scaling by -3 brings the loading image into view before it fades in.
-		GameUI.O.BgLoading.transform.localPosition *= -3;
-		iTween.ColorTo (GameUI.O.BgLoading, iTween.Hash ("a", 1, "time", 1, "oncomplete", "AnimateComplete", "oncompletetarget", gameObject));
+		if (!Main.O.IsGUIAnimate) {
+			Main.O.IsGUIAnimate = true;
+			// Scaling by -3 brings the loading image into view before it fades in.
+			GameUI.O.BgLoading.transform.localPosition *= -3;
+			iTween.ColorTo (GameUI.O.BgLoading, iTween.Hash ("a", 1, "time", 1, "oncomplete", "AnimateComplete", "oncompletetarget", gameObject));
+		}
 	}
 
 	void AnimateComplete ()
@@ -27,6 +30,7 @@ public class ButtonYes : MonoBehaviour
 			Destroy(GameMain.O.Players[i]);
 		}
 		Main.O.StopAudio ();
+		Main.O.IsGUIAnimate = false;
 		Main.O.IsRestart = true;
 		Application.LoadLevelAdditive ("MenuMain");
 	}

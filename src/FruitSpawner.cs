@@ -18,9 +18,9 @@ public class FruitSpawner : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(MiniGame2.O.IsStart && Main.O.IsPlay) {
-			// Reverses near plus or minus 4; one overshooting frame can flip it twice in a row.
+			// Past plus or minus 4 it heads back toward the middle, however far a frame carried it.
 			if(transform.position.x < -4.0f || transform.position.x > 4.0f) {
-				direction *= -1;
+				direction = transform.position.x > 4.0f ? -1 : 1;
 			}
 			
 			transform.Translate(new Vector2(direction * 10 * Time.deltaTime, 0));

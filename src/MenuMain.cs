@@ -83,6 +83,7 @@ public class MenuMain : MonoBehaviour {
 		}
 		
 		indexPlayer = 0;
+		isCharSet = false;
 		txtPlayerName.text = playerName[0];
 	}
 	

@@ -9,12 +9,13 @@ public class BoardTests
 	{
 		Play play = new Play ();
 		play.Do ("click btn_start", "wait 1", "click 3", "click btn_mode_next", "wait 1");
-		play.Do ("click model_4", "click btn_next_player", "click model_1", "click btn_next_player", "click model_2", "click btn_play", "wait 0.5");
+		play.Do ("click model_4", "click btn_next_player", "click model_1", "click btn_next_player", "click model_2", "click btn_play", "wait 0.3", "click btn_play", "wait 0.2");
 		Assert.True (Main.O.IsLoading);
 		Assert.Equal (0.5f, Play.Find ("bg_fade_menu").guiTexture.color.a, 1);
 		Assert.Equal (2, Play.At ("bg_loading_menu").z);
 		play.Do ("wait 0.6");
 		Assert.Null (GameObject.Find ("menu_main"));
+		Assert.Single (Object.FindObjectsOfType<GameUI> ());
 		Assert.Contains ("music: board_music playing", play.Do ("look"));
 		Assert.Equal (new[] { "PLAYER 1", "PLAYER 2", "PLAYER 3" }, GameMain.O.Players.Select (p => p.PlayerName));
 		Assert.Equal ("icon_char_4", Play.Piece (0).CharIcon.name);
@@ -155,7 +156,9 @@ public class BoardTests
 		Assert.Equal (-2.5f, Play.At ("window_pause").y, 3);
 		play.Do ("click btn_no", "wait 1");
 		Assert.Equal (-1, Play.At ("window_pause").y, 3);
-		play.Do ("click btn_restart", "wait 1", "click btn_yes", "wait 1.2");
+		play.Do ("click btn_restart", "wait 1", "click btn_yes", "wait 0.3", "click btn_yes", "wait 0.2");
+		Assert.Equal (3, Play.At ("bg_loading_game").z, 3);
+		play.Do ("wait 0.7");
 		Assert.NotNull (GameObject.Find ("menu_main"));
 		Assert.Null (GameObject.Find ("game_main"));
 		Assert.Null (GameObject.Find ("game_ui"));

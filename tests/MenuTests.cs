@@ -62,11 +62,13 @@ public class MenuTests
 		Assert.False (Main.O.IsLoading);
 		play.Do ("click btn_next_player", "click model_3");
 		Assert.Equal ("buttonNextUp", Play.Texture ("btn_play"));
-		play.Do ("click btn_char_next", "wait 1", "click btn_name_back", "wait 1");
+		play.Do ("click btn_char_next", "wait 1", "click btn_name_back", "wait 0.3", "click btn_name_back", "wait 1");
 		Assert.Equal (-4, Play.At ("container_window").x, 3);
 		Assert.True (MenuMain.O.IsProceed);
 		play.Do ("click btn_char_back", "wait 1");
 		Assert.Equal (-2, Play.At ("container_window").x, 3);
+		play.Do ("click 3", "click btn_mode_next", "wait 1", "click btn_play", "wait 1.5");
+		Assert.Null (GameObject.Find ("game_main"));
 	}
 
 	[Fact]

@@ -95,6 +95,9 @@ public class MiniGameTests
 		float left = basket.position.x;
 		play.Do ("keydown RightArrow", "wait 0.2", "keyup RightArrow", "keydown A", "wait 0.1", "keyup A", "key LeftArrow");
 		Assert.Equal (left + 2.2f - 1.2f - 0.2f, basket.position.x, 2);
+		// As a long frame would, carry the spawner far past the right edge; it must come back.
+		Transform spawner = Play.Find ("fruit_spawner").transform;
+		spawner.position = new Vector3 (10, 7, 0);
 		Dictionary<string, int> points = new Dictionary<string, int> { { "apple", 50 }, { "banana", 100 }, { "grape", 50 }, { "mango", 100 }, { "orange", 50 }, { "watermelon", 50 } };
 		Dictionary<Fruit, Vector3> falling = new Dictionary<Fruit, Vector3> ();
 		int caught = 0;
@@ -115,6 +118,7 @@ public class MiniGameTests
 			play.Do (want == held ? "wait 0.02" : held == null ? "keydown " + want : "keyup " + held);
 			held = want == held || held == null ? want : null;
 		}
+		Assert.InRange (spawner.position.x, -4.2f, 4.2f);
 		Assert.Equal (caught, MiniGame2.O.Score);
 		Assert.Equal ("Score : " + caught + "/1250", Play.Text ("txt_score"));
 		Assert.DoesNotContain (Object.FindObjectsOfType<Fruit> (), f => f.transform.position.y < -5.5f);
