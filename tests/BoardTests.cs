@@ -197,6 +197,8 @@ public class BoardTests
 	[Fact]
 	public void PlayersOnOneSquareKeepTheirEarlierOrder ()
 	{
+		Play.Match (3).Roll (5);
+		Assert.Equal (new[] { 1, 2, 3 }, GameMain.O.Players.Select (p => p.Rank));
 		Play play = Play.Match (3);
 		Play.Place (1, 8);
 		play.Do ("seed 5");
