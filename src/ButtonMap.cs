@@ -19,14 +19,14 @@ public class ButtonMap : MonoBehaviour
 	{
 		transform.localScale = new Vector3(0,0,1f);
 		// The map cannot be toggled while a piece walks or the die spins.
-		if((Main.O.IsPlay == true)&&(GameMain.Instance.IsPlayerMoving == false)&&(GameMain.Instance.IsDiceAnimate == false))
+		if((Main.O.IsPlay == true)&&(GameMain.O.IsPlayerMoving == false)&&(GameMain.O.IsDiceAnimate == false))
 		{
 			GameUI.O.ShowCurtain("Map");
-			if(GameMain.Instance.IsMap == true)
+			if(GameMain.O.IsMap == true)
 			{
 				guiTexture.texture = buttonShow;
 			}
-			else if(GameMain.Instance.IsMap == false)
+			else if(GameMain.O.IsMap == false)
 			{
 				guiTexture.texture = buttonHide;
 			}

@@ -18,11 +18,11 @@ public class Dice : MonoBehaviour
 	/// </summary>
 	void OnMouseDown()
 	{
-		if((Main.O.IsPlay == true)&&(GameMain.Instance.IsDiceAnimate == false)&&(GameMain.Instance.IsDice == true))
+		if((Main.O.IsPlay == true)&&(GameMain.O.IsDiceAnimate == false)&&(GameMain.O.IsDice == true))
 		{
 			// The upper bound is exclusive for ints, so this gives 1 to 6.
-			GameMain.Instance.PlayerSteps = Random.Range(1,7);
-			switch(GameMain.Instance.PlayerSteps)
+			GameMain.O.PlayerSteps = Random.Range(1,7);
+			switch(GameMain.O.PlayerSteps)
 			{
 				case 1:diceFace.Set(90, 0, 0);break;
 				case 2:diceFace.Set(0, 0, 0);break;
@@ -37,11 +37,11 @@ public class Dice : MonoBehaviour
 
 	void OnMouseUp()
 	{
-		if((Main.O.IsPlay == true)&&(GameMain.Instance.IsDiceAnimate == false)&&(GameMain.Instance.IsDice == true)&&(GameMain.Instance.IsMap == false)&&(GameMain.Instance.IsTutorial == false))
+		if((Main.O.IsPlay == true)&&(GameMain.O.IsDiceAnimate == false)&&(GameMain.O.IsDice == true)&&(GameMain.O.IsMap == false)&&(GameMain.O.IsTutorial == false))
 		{
 			// Set before the spin so further clicks are ignored until HideComplete clears it.
-			GameMain.Instance.IsDiceAnimate = true;
-			GameMain.Instance.CameraMove.CameraZoomIn();
+			GameMain.O.IsDiceAnimate = true;
+			GameMain.O.CameraMove.CameraZoomIn();
 			Rotating();
 		}
 	}
@@ -67,18 +67,18 @@ public class Dice : MonoBehaviour
 	void AutoHide()
 	{
 		// Cleared before hiding so the die cannot be rolled again while it slides away.
-		GameMain.Instance.IsDice = false;
+		GameMain.O.IsDice = false;
 		iTween.MoveTo(gameObject,iTween.Hash("y",0.5f,"islocal",true,"delay",0.5f,"time",1f,"oncomplete","HideComplete","oncompletetarget",gameObject));
 	}
 
 	void HideComplete()
 	{
-		if(GameMain.Instance.IsZoomed == false)
+		if(GameMain.O.IsZoomed == false)
 		{
-			GameMain.Instance.CameraMove.CameraZoomIn();
+			GameMain.O.CameraMove.CameraZoomIn();
 		}
-		GameMain.Instance.Players[Main.O.PlayerTurn].MovePlayer();
-		GameMain.Instance.IsDiceAnimate = false;
+		GameMain.O.Players[Main.O.PlayerTurn].MovePlayer();
+		GameMain.O.IsDiceAnimate = false;
 		// Reset to the starting count and face so the next roll spins the same way.
 		countRotate = 1;
 		dice.transform.localEulerAngles = new Vector3(90, 0, 0);
@@ -86,13 +86,13 @@ public class Dice : MonoBehaviour
 
 	public void MoveToShow()
 	{
-		GameMain.Instance.IsDice = true;
+		GameMain.O.IsDice = true;
 		iTween.MoveTo(gameObject,iTween.Hash("y",0f,"islocal",true,"time",1f,"easetype",iTween.EaseType.easeOutBounce));
 	}
 
 	public void MoveToHide()
 	{
-		GameMain.Instance.IsDice = false;
+		GameMain.O.IsDice = false;
 		iTween.MoveTo(gameObject,iTween.Hash("y",0.5f,"islocal",true,"time",1f));
 	}
 

@@ -30,7 +30,7 @@ public class GameMain : MonoBehaviour
 		// destroy existing main menu control and main page
 		Destroy(GameObject.Find("menu_main"));
 
-		// variable Instance will be filled as reference by method Start
+		// variable o will be filled as reference by method Start
 		// if the existing reference is not me than destroy me
 		if ((o != null) && (o != this))
 		{ 
@@ -38,7 +38,7 @@ public class GameMain : MonoBehaviour
 			Destroy(this.gameObject);
 			return; 
 		}
-		// Instance is used below (particles, TargetPlayer), so this assignment must come first.
+		// O is used below (particles, TargetPlayer), so this assignment must come first.
 		o = this;
 
 		// variable that used for main gameplay
@@ -71,8 +71,8 @@ public class GameMain : MonoBehaviour
 		}
 
 		// deactivate all particles system
-		Instance.Particles[0].Stop();
-		Instance.Particles[1].Stop();
+		O.Particles[0].Stop();
+		O.Particles[1].Stop();
 
 		// filling in player from main menu to array player
 		players = new Player[Main.O.PlayerMax];
@@ -123,10 +123,10 @@ public class GameMain : MonoBehaviour
 		Main.O.IsPlay = true;
 
 		// check if IsFirstTime on Target Player is true, means that player have role for the fist time
-		if(Instance.TargetPlayer.IsFirstTime == true)
+		if(O.TargetPlayer.IsFirstTime == true)
 		{
 			// if true than show the player indicator
-			Instance.TargetPlayer.ShowPlayer();
+			O.TargetPlayer.ShowPlayer();
 		}
 
 		// activate game rolling dice help tutorial
@@ -156,7 +156,6 @@ public class GameMain : MonoBehaviour
 		Main.O.IsGUIAnimate = false;
 	}
 
-	public static GameMain Instance {get{return o;}}
 	public static GameMain O {get{return o;}}
 	public GameObject ContainerDice {get{return containerDice;}}
 	public GUIText TxtActivePlayer {get{return txtActivePlayer;} set{txtActivePlayer = value;}}

@@ -37,7 +37,7 @@ public class MiniGame2 : MonoBehaviour {
 	{
 		//making static variable
 		if (o != null && o != this){
-			// A second copy destroys itself so Instance keeps pointing at the first one. The
+			// A second copy destroys itself so O keeps pointing at the first one. The
 			// return skips the rest of Start for that copy.
 			Destroy(gameObject);
 			return;
@@ -150,10 +150,6 @@ public class MiniGame2 : MonoBehaviour {
 	}
 
 	//by using static variable, we can access the variable from other class without making instance
-	public static MiniGame2 Instance
-	{
-		get { return o; }
-	}
 	public static MiniGame2 O
 	{
 		get { return o; }

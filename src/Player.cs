@@ -30,10 +30,10 @@ public class Player : MonoBehaviour
 		{
 			int max = 0;
 			moveType = 0;
-			steps = GameMain.Instance.PlayerSteps;
+			steps = GameMain.O.PlayerSteps;
 			int next = Main.O.PlayerTurn + 1;
 			// Wraps to player 0 after the last one.
-			GameMain.Instance.NextPlayer = GameMain.Instance.Players[next >= Main.O.PlayerMax?0:next];
+			GameMain.O.NextPlayer = GameMain.O.Players[next >= Main.O.PlayerMax?0:next];
 
 			// The walk is clamped to square index 99. For example, curr 96 and steps 5 give max 99
 			// and a 4-point path, 96..99.
@@ -51,7 +51,7 @@ public class Player : MonoBehaviour
 			int a = 0;
 			for(int i=curr;i<=max;i++)
 			{
-				currPath[a] = GameMain.Instance.GamePath[i];
+				currPath[a] = GameMain.O.GamePath[i];
 				a++;
 			}
 
@@ -87,8 +87,8 @@ public class Player : MonoBehaviour
 		Main.O.PlayerActive = playerId;
 		curr = newPosition;
 		
-		iTween.MoveTo(this.gameObject,iTween.Hash("position",GameMain.Instance.GamePath[newPosition],"delay",1f,
-		"time",Vector3.Distance(transform.position,GameMain.Instance.GamePath[newPosition]) * 0.7f,"oncomplete","MoveCheck"));
+		iTween.MoveTo(this.gameObject,iTween.Hash("position",GameMain.O.GamePath[newPosition],"delay",1f,
+		"time",Vector3.Distance(transform.position,GameMain.O.GamePath[newPosition]) * 0.7f,"oncomplete","MoveCheck"));
 	}
 
 	private void MoveStart()
@@ -96,7 +96,7 @@ public class Player : MonoBehaviour
 		// This adds the full roll without clamping. For example, 96 + 5 = 101, which MoveCheck
 		// treats as a win through >= 99.
 		curr += steps;
-		GameMain.Instance.IsPlayerMoving = true;
+		GameMain.O.IsPlayerMoving = true;
 	}
 
 	private void MoveCheck()
@@ -127,8 +127,8 @@ public class Player : MonoBehaviour
 				// the mini game.
 				if(i >= 0 && i<8)
 				{
-					GameMain.Instance.PortalIndex = i;
-					GameMain.Instance.PortalType = 1;
+					GameMain.O.PortalIndex = i;
+					GameMain.O.PortalType = 1;
 					GameUI.O.IconPortal.texture = GameUI.O.icons[1];
 					// Random.Range(1,4) gives 1 to 3, one per message.
 					randText = Random.Range(1,4);
@@ -143,8 +143,8 @@ public class Player : MonoBehaviour
 				}
 				else if(i>=8 && i<16)
 				{
-					GameMain.Instance.PortalIndex = i;
-					GameMain.Instance.PortalType = 2;
+					GameMain.O.PortalIndex = i;
+					GameMain.O.PortalType = 2;
 					GameUI.O.IconPortal.texture = GameUI.O.icons[0];
 					randText = Random.Range(1,4);
 					switch(randText)
@@ -172,22 +172,22 @@ public class Player : MonoBehaviour
 	{
 		// Ranks are updated before the turn passes to the next player.
 		CheckRank();
-		GameMain.Instance.IsDice = false;
-		GameMain.Instance.IsPlayerMoving = false;
+		GameMain.O.IsDice = false;
+		GameMain.O.IsPlayerMoving = false;
 		// Wraps back to player 0 after the last player.
 		Main.O.PlayerTurn = Main.O.PlayerTurn + 1 >= Main.O.PlayerMax ? 0: Main.O.PlayerTurn + 1;
 		Main.O.PlayerActive = Main.O.PlayerTurn;
-		GameMain.Instance.TargetPlayer = GameMain.Instance.Players[Main.O.PlayerTurn];
-		if(GameMain.Instance.TargetPlayer.IsFirstTime == true)
+		GameMain.O.TargetPlayer = GameMain.O.Players[Main.O.PlayerTurn];
+		if(GameMain.O.TargetPlayer.IsFirstTime == true)
 		{
-			GameMain.Instance.TargetPlayer.ShowPlayer();
+			GameMain.O.TargetPlayer.ShowPlayer();
 		}
-		GameMain.Instance.TxtActivePlayer.text = GameMain.Instance.Players[Main.O.PlayerTurn].PlayerName;
+		GameMain.O.TxtActivePlayer.text = GameMain.O.Players[Main.O.PlayerTurn].PlayerName;
 	}
 
 	void MoveToShow()
 	{
-		GameMain.Instance.TargetPlayer = this;
+		GameMain.O.TargetPlayer = this;
 		Main.O.IsGUIAnimate = true;
 		GameUI.O.BgBorder.transform.localPosition *= -3f;
 		GameUI.O.BgFade.transform.localPosition *= -1;
@@ -216,7 +216,7 @@ public class Player : MonoBehaviour
 		{
 			for(int j=(i+1);j<Main.O.PlayerMax;j++)
 			{
-				Player a = GameMain.Instance.Players[i], b = GameMain.Instance.Players[j];
+				Player a = GameMain.O.Players[i], b = GameMain.O.Players[j];
 				if(a.Curr > b.Curr || (a.Curr == b.Curr && a.Rank < b.Rank))
 				{
 					ahead[j]++;
@@ -229,7 +229,7 @@ public class Player : MonoBehaviour
 		}
 		for(int i=0;i<Main.O.PlayerMax;i++)
 		{
-			GameMain.Instance.Players[i].Rank = ahead[i] + 1;
+			GameMain.O.Players[i].Rank = ahead[i] + 1;
 		}
 	}
 
@@ -238,8 +238,8 @@ public class Player : MonoBehaviour
 		Main.O.StopAudio();
 		Main.O.PlayAudio(2);
 
-		GameMain.Instance.Particles[0].Play();
-		GameMain.Instance.Particles[1].Play();
+		GameMain.O.Particles[0].Play();
+		GameMain.O.Particles[1].Play();
 		Main.O.IsGUIAnimate = true;
 		GameUI.O.BgBorder.transform.localPosition *= -3f;
 		GameUI.O.BgFade.transform.localPosition *= -1;
@@ -254,10 +254,10 @@ public class Player : MonoBehaviour
 		{
 			for(int j=0;j<Main.O.PlayerMax;j++)
 			{
-				if(GameMain.Instance.Players[j].Rank == i)
+				if(GameMain.O.Players[j].Rank == i)
 				{
-					GameUI.O.ContainerWins[i-1].GetChild(1).guiTexture.texture = GameMain.Instance.Players[j].CharIcon;
-					GameUI.O.ContainerWins[i-1].GetChild(0).guiText.text = GameMain.Instance.Players[j].PlayerName;
+					GameUI.O.ContainerWins[i-1].GetChild(1).guiTexture.texture = GameMain.O.Players[j].CharIcon;
+					GameUI.O.ContainerWins[i-1].GetChild(0).guiText.text = GameMain.O.Players[j].PlayerName;
 				}
 			}
 		}
