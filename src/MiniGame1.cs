@@ -15,8 +15,8 @@ public class MiniGame1 : MonoBehaviour {
 	private GameObject bgFadeMiniGame;
 	private GUIText txtTime;
 	private GUIText txtScore2;
-	private GUIText txt_title;
-	private GUIText txt_score;
+	private GUIText txtResultTitle;
+	private GUIText txtResultScore;
 	
 	private Card lastCard;
 	private Card[] cards;
@@ -44,8 +44,8 @@ public class MiniGame1 : MonoBehaviour {
 		bgFadeMiniGame = GameObject.Find("bg_fade_mini1");
 		txtTime = GameObject.Find("txt_time").guiText;
 		txtScore2 = GameObject.Find("txt_score2").guiText;
-		txt_title = GameObject.Find("txt_title2").guiText;
-		txt_score = GameObject.Find("txt_score").guiText;
+		txtResultTitle = GameObject.Find("txt_title2").guiText;
+		txtResultScore = GameObject.Find("txt_score").guiText;
 		
 		// Scene objects must be named card1 to card18.
 		cards = new Card[18];
@@ -71,14 +71,14 @@ public class MiniGame1 : MonoBehaviour {
 				// After time runs out, 5 or more pairs is a win; both results use the time-up
 				// window.
 				if(cardOpened < 5) {
-					txt_title.text = "Too bad, you didn't make it";
-					txt_score.text = "You paired " + cardOpened + " card(s)";
+					txtResultTitle.text = "Too bad, you didn't make it";
+					txtResultScore.text = "You paired " + cardOpened + " card(s)";
 					MoveToShow(windowTimeUp);
 					Main.O.IsMiniGameWin = false;
 				}
 				else {
-					txt_title.text = "Congratulation, you made it!";
-					txt_score.text = "You paired " + cardOpened + " card(s) in " + (int)timeScore + " second!";
+					txtResultTitle.text = "Congratulation, you made it!";
+					txtResultScore.text = "You paired " + cardOpened + " card(s) in " + (int)timeScore + " second!";
 					MoveToShow(windowTimeUp);
 					Main.O.IsMiniGameWin = true;
 				}
@@ -88,8 +88,8 @@ public class MiniGame1 : MonoBehaviour {
 			// only once.
 			if(cardOpened >= 9) {
 				hud.SetActive(false);
-				txt_title.text = "Congratulation, you made it!";
-				txt_score.text = "You paired all cards in " + (int)timeScore + " second!";
+				txtResultTitle.text = "Congratulation, you made it!";
+				txtResultScore.text = "You paired all cards in " + (int)timeScore + " second!";
 				MoveToShow(windowTimeUp);
 				Main.O.IsMiniGameWin = true;
 			}

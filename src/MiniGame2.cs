@@ -18,9 +18,9 @@ public class MiniGame2 : MonoBehaviour {
 	private GUIText txtTimeLimit;
 
 	//texts in window result
-	private GUIText txt_score;
-	private GUIText txt_message;
-	private GUIText txt_title;
+	private GUIText txtResultScore;
+	private GUIText txtMessage;
+	private GUIText txtResultTitle;
 
 	//variable game
 	private float timeLimit = 30.0f;
@@ -66,9 +66,9 @@ public class MiniGame2 : MonoBehaviour {
 		txtTimeLimit = GameObject.Find ("txt_time_limit").guiText;
 
 		//gui texts result
-		txt_score = GameObject.Find ("txt_score2").guiText;
-		txt_message = GameObject.Find ("txt_message2").guiText;
-		txt_title = GameObject.Find ("txt_title2").guiText;
+		txtResultScore = GameObject.Find ("txt_score2").guiText;
+		txtMessage = GameObject.Find ("txt_message2").guiText;
+		txtResultTitle = GameObject.Find ("txt_title2").guiText;
 
 		//show intro window
 		MoveToShowIntro ();
@@ -113,7 +113,7 @@ public class MiniGame2 : MonoBehaviour {
 
 		// This reads timeLimit before the countdown starts, so it shows the full limit, e.g. "Get
 		// 1250 points under 30 seconds!".
-		txt_message.text = "Get " + minScore + " points under " + timeLimit + " seconds!";
+		txtMessage.text = "Get " + minScore + " points under " + timeLimit + " seconds!";
 
 		//show background fade
 		iTween.FadeTo(bgFadeMiniGame, iTween.Hash ("alpha", 0.35f, "time", 0.25f, "delay", 0.25f));
@@ -130,13 +130,13 @@ public class MiniGame2 : MonoBehaviour {
 		hud.SetActive (false);
 		
 		if (score >= minScore) {
-			txt_title.text = "Times Up!\nCongratulation, you success!";
+			txtResultTitle.text = "Times Up!\nCongratulation, you success!";
 		}
 		else {
-			txt_title.text = "Times Up!\nSorry, you fail!";
+			txtResultTitle.text = "Times Up!\nSorry, you fail!";
 		}
 
-		txt_score.text = "Your score is : " + score;
+		txtResultScore.text = "Your score is : " + score;
 		
 		//show background fade
 		iTween.FadeTo (bgFadeMiniGame, iTween.Hash ("alpha", 0.35f, "time", 0.25f, "delay", 0.25f));
