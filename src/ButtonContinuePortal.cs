@@ -43,10 +43,10 @@ public class ButtonContinuePortal : MonoBehaviour
         Main.O.IsGUIAnimate = false;
         
         int idx = GameMain.O.PortalIndex;
-        // The step name comes from PortalIndex: type 1 with idx 3 gives "up_4", any other type
+        // The path name comes from PortalIndex: type 1 with idx 3 gives "up_4", any other type
         // with idx 9 gives "down_2".
-        string step = (GameMain.O.PortalType == 1) ? "up_" + (idx+1) : "down_" + (idx-7);
+        string portalName = (GameMain.O.PortalType == 1) ? "up_" + (idx+1) : "down_" + (idx-7);
         
-        GameMain.O.TargetPlayer.MovePlayer(step, idx);
+        GameMain.O.TargetPlayer.MovePlayer(portalName, idx);
     }
 }

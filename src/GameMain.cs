@@ -84,14 +84,14 @@ public class GameMain : MonoBehaviour
 		for(int i=0; i<Main.O.PlayerMax; i++)
 		{
 			// variable that stored player
-			Transform tmp = (Transform)Instantiate(Main.O.ChosenChar[i]);
+			Transform character = (Transform)Instantiate(Main.O.ChosenChar[i]);
 			
 			// add component Player to each player
-			players[i] = tmp.gameObject.AddComponent<Player>();
+			players[i] = character.gameObject.AddComponent<Player>();
 
 			// fill player component that used for player gameplay
-			players[i].PlayerName = tmp.GetChild(1).GetComponent<ButtonChar>().selectedPlayer;
-			players[i].CharIcon = tmp.GetChild(1).GetComponent<ButtonChar>().charIcon;
+			players[i].PlayerName = character.GetChild(1).GetComponent<ButtonChar>().selectedPlayer;
+			players[i].CharIcon = character.GetChild(1).GetComponent<ButtonChar>().charIcon;
 			players[i].PlayerId = i;
 			// Ranks start at 1..PlayerMax in selection order. CheckRank adjusts them after each
 			// turn.
@@ -99,21 +99,21 @@ public class GameMain : MonoBehaviour
 			players[i].IsFirstTime = true;
 
 			// destroy clone indicator in game
-			Destroy(tmp.GetChild(1).GetComponent<ButtonChar>());
-			Destroy(tmp.GetChild(2).gameObject);
+			Destroy(character.GetChild(1).GetComponent<ButtonChar>());
+			Destroy(character.GetChild(2).gameObject);
 
 			// set parent and start position
-			tmp.parent = this.transform;
+			character.parent = this.transform;
 			// A new Player has Curr 0, so every piece starts on GamePath[0].
-			tmp.localPosition = gamePath[players[i].Curr];
-			tmp.localEulerAngles = new Vector3(0, -90, 0);
+			character.localPosition = gamePath[players[i].Curr];
+			character.localEulerAngles = new Vector3(0, -90, 0);
 			
 			// set indicator position to looking at player
-			tmp.GetChild(1).localPosition = new Vector3(0, 290, 0);
-			tmp.GetChild(1).localScale = new Vector3(0.5f, 0.5f, 0.5f);
+			character.GetChild(1).localPosition = new Vector3(0, 290, 0);
+			character.GetChild(1).localScale = new Vector3(0.5f, 0.5f, 0.5f);
 			
 			// play the text animation in top
-			tmp.GetChild(1).animation.Play();
+			character.GetChild(1).animation.Play();
 		}
 
 		// initialize player that have a role first
