@@ -63,7 +63,7 @@ public class GameUI : MonoBehaviour
 		// Always four win slots. All are hidden first, then only the first PlayerMax are shown, so
 		// PlayerMax must be between 0 and 4.
 		containerWins = new Transform[4];
-		for (int i = 1; i <= 4; i++) {
+		for (int i = 1; i <= containerWins.Length; i++) {
 			containerWins[i-1] = GameObject.Find ("txt_"+i).transform;
 			containerWins[i-1].gameObject.SetActive(false);
 		}

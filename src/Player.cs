@@ -114,9 +114,9 @@ public class Player : MonoBehaviour
 		}
 		else if(moveType == 1)
 		{
-			// A direct move checks only the first Length-14 portal entries, so landings there
-			// never trigger the later entries.
-			max = Main.O.PortalPos.Length - 14;
+			// A direct move checks only the entries that have a target, so landings there
+			// never start the mini game.
+			max = Main.O.PortalTarget.Length;
 		}
 		
 		for(int i=0;i<max;i++)
@@ -141,7 +141,7 @@ public class Player : MonoBehaviour
 					MoveToShow();
 					return;
 				}
-				else if(i>=8 && i<16)
+				else if(i>=8 && i<Main.O.PortalTarget.Length)
 				{
 					GameMain.O.PortalIndex = i;
 					GameMain.O.PortalType = 2;
@@ -156,7 +156,7 @@ public class Player : MonoBehaviour
 					MoveToShow();
 					return;
 				}
-				else if(i >= 16)
+				else if(i >= Main.O.PortalTarget.Length)
 				{
 					Main.O.IsMiniGame = true;
 					GameUI.O.ShowLoadingScreen();
