@@ -32,7 +32,6 @@ public class ButtonInfo : MonoBehaviour {
 			Main.O.IsGUIAnimate = true;
 			guiTexture.texture = buttonUp;
 			
-			Main.O.IsGUIAnimate = true;
 			iTween.MoveTo(containerWindow.gameObject, iTween.Hash("x", containerWindow.position.x + 2f, "time", 1.0f,
 				"easetype", iTween.EaseType.easeInOutQuad, "oncomplete", "MoveToShow", "oncompletetarget", this.gameObject));
 		}
