@@ -23,6 +23,6 @@ public class ButtonCharBack : MonoBehaviour
 	{
 		Main.O.IsGUIAnimate = false;
 		// Moving back to the mode window allows progress only if a mode is already chosen.
-		MenuMain.O.IsProceed = MenuMain.O.IsModeSet ? true : false;
+		MenuMain.O.IsProceed = MenuMain.O.IsModeSet;
 	}
 }

@@ -24,6 +24,6 @@ public class ButtonModeNext : MonoBehaviour
 	{
 		Main.O.IsGUIAnimate = false;
 		// Progress is allowed only once characters are set.
-		MenuMain.O.IsProceed = MenuMain.O.IsCharSet ? true : false;
+		MenuMain.O.IsProceed = MenuMain.O.IsCharSet;
 	}
 }

@@ -28,7 +28,7 @@ public class ButtonNameBack : MonoBehaviour {
 				"y", 180, "time", 1.0f, "easetype", iTween.EaseType.easeInOutSine));
 				
 			// Proceeding is allowed again only if characters were already set.
-			menuMain.IsProceed = menuMain.IsCharSet ? true : false;
+			menuMain.IsProceed = menuMain.IsCharSet;
 		}
 	}
 	

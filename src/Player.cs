@@ -131,8 +131,7 @@ public class Player : MonoBehaviour
 					GameMain.O.PortalType = 1;
 					GameUI.O.IconPortal.texture = GameUI.O.icons[1];
 					// Random.Range(1,4) gives 1 to 3, one per message.
-					randText = Random.Range(1,4);
-					switch(randText)
+					switch(Random.Range(1,4))
 					{
 					case 1:GameUI.O.TxtPortal.text = "Great! You got a \"Shooting Star\"";break;
 					case 2:GameUI.O.TxtPortal.text = "Awesome! Go through \"Shooting Star\"";break;
@@ -146,8 +145,7 @@ public class Player : MonoBehaviour
 					GameMain.O.PortalIndex = i;
 					GameMain.O.PortalType = 2;
 					GameUI.O.IconPortal.texture = GameUI.O.icons[0];
-					randText = Random.Range(1,4);
-					switch(randText)
+					switch(Random.Range(1,4))
 					{
 					case 1:GameUI.O.TxtPortal.text = "Sorry.. You got a \"Twister\"";break;
 					case 2:GameUI.O.TxtPortal.text = "Too bad, \"Twister\" means go further";break;
@@ -290,5 +288,4 @@ public class Player : MonoBehaviour
 	private int steps;
 	private int curr;
 	private bool isFirstTime;
-	private int randText;
 }
